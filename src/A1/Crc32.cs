@@ -62,5 +62,22 @@ namespace A1
         private uint crc = 0u;
         private static readonly uint CrcSeed;
         private static readonly uint[] CrcTable;
+        /// <summary>
+        /// The table of the reflected polynomial 0xEDB88320, one entry a byte value.
+        /// </summary>
+        static Crc32()
+        {
+            CrcSeed = 0xFFFFFFFFu;
+            CrcTable = new uint[256];
+            for (uint n = 0; n < 256; n++)
+            {
+                uint c = n;
+                for (int k = 0; k < 8; k++)
+                {
+                    c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+                }
+                CrcTable[n] = c;
+            }
+        }
     }
 }

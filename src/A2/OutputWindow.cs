@@ -1,4 +1,5 @@
 using System;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 namespace A2
 {
     /// <summary>
@@ -63,23 +64,23 @@ namespace A2
                 SlowRepeat(repStart, len, dist);
             }
         }
-        public int CopyStored(D2 input, int len)
+        public int CopyStored(StreamManipulator input, int len)
         {
             len = Math.Min(Math.Min(len, WindowSize - windowFilled), input.AvailableBytes);
             int copied;
             int tailLen = WindowSize - windowEnd;
             if (len > tailLen)
             {
-                copied = input.H3(window, windowEnd, tailLen);
+                copied = input.CopyBytes(window, windowEnd, tailLen);
                 // The wrapped part is read only if the tail was filled completely.
                 if (copied == tailLen)
                 {
-                    copied += input.H3(window, 0, len - tailLen);
+                    copied += input.CopyBytes(window, 0, len - tailLen);
                 }
             }
             else
             {
-                copied = input.H3(window, windowEnd, len);
+                copied = input.CopyBytes(window, windowEnd, len);
             }
             windowEnd = (windowEnd + copied) & WindowMask;
             windowFilled += copied;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using A7;
 
 namespace EyeRoller
 {
@@ -71,7 +70,7 @@ namespace EyeRoller
             // The first opening shows the Eyes folder beside the program; later ones reuse the
             // text the popup held when it last closed.
             _popup.txtCartella.Text  = _lastFolder == null ?
-                                      Application.StartupPath + @"\Eyes\"
+                                      System.IO.Path.Combine(Application.StartupPath, "Eyes")
                                       : _lastFolder;
 
             _popup.Show();

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using A7;
 
 namespace EyeRoller
 {
@@ -30,7 +29,7 @@ namespace EyeRoller
         #region C# Managed code
         internal System.Windows.Forms.ListView lstOcchi;
         internal System.Windows.Forms.ImageList ilsOcchi;
-        internal A7.A7 txtCartella;
+        internal TextBoxEx.TextBoxEx txtCartella;
         private System.Windows.Forms.Button btnShow;
         private System.Windows.Forms.Button btnSfoglia;
         private System.ComponentModel.IContainer components;
@@ -44,7 +43,7 @@ namespace EyeRoller
             this.components = new System.ComponentModel.Container();
             this.lstOcchi = new System.Windows.Forms.ListView();
             this.ilsOcchi = new System.Windows.Forms.ImageList(this.components);
-            this.txtCartella = new A7.A7();
+            this.txtCartella = new TextBoxEx.TextBoxEx();
             this.btnShow = new System.Windows.Forms.Button();
             this.btnSfoglia = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -68,9 +67,9 @@ namespace EyeRoller
             // 
             // txtCartella
             // 
-            this.txtCartella.H0(true);
-            this.txtCartella.D0(false);
-            this.txtCartella.F0(true);
+            this.txtCartella.SetConsentiTrascina(true);
+            this.txtCartella.SetSoloNumeri(false);
+            this.txtCartella.SetSelezionaAlFocus(true);
             this.txtCartella.Location = new System.Drawing.Point(4, 8);
             this.txtCartella.Name = "txtCartella";
             this.txtCartella.Size = new System.Drawing.Size(228, 20);

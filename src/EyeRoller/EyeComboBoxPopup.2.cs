@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Collections;
-using A7;
 
 namespace EyeRoller
 {
@@ -41,7 +40,7 @@ namespace EyeRoller
         // At the start, draw the list of images.
         private void OnLoad(object sender, EventArgs e)
         {
-            txtCartella.A0();
+            txtCartella.ApplicaTasto();
             // The owner sets the text before Show, so Load already sees the folder.
             ShowFolder(txtCartella.Text);
         }

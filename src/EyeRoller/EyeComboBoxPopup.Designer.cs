@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using A7;
 using A1;
 using A2;
 

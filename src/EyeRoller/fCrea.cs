@@ -3,9 +3,13 @@ namespace EyeRoller
     using BrinoNor;
     using System;
     using System.ComponentModel;
+    using System.Data;
     using System.Diagnostics;
     using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Drawing.Imaging;
     using System.IO;
+    using ICSharpCode.SharpZipLib.Zip;
     using System.Resources;
     using System.Windows.Forms;
 
@@ -35,12 +39,14 @@ namespace EyeRoller
         internal string strHtmlTemp;
         private Container components = null;
         private Transl tr = new Transl();
+        // The path of the .jfa just saved.
+        internal string OutFile;
 
         public fCrea()
         {
             this.InitializeComponent();
             // Replaces the icon InitializeComponent loaded from the form resources.
-            base.Icon = Utils.RisorseEmbedded.GetIcona("EyeRoller.App.ico");
+            base.Icon = BrinoNor.Utils.RisorseEmbedded.GetIcona("EyeRoller.App.ico");
         }
 
         protected override void Dispose(bool disposing)
@@ -633,11 +639,100 @@ namespace EyeRoller
             }
         }
 
+        private void btnSalva_Click(object sender, EventArgs e)
+        {
+            if (!File.Exists(this.txtFileFace.Text) || !File.Exists(this.txtFileMask.Text) || !File.Exists(this.txtFilePupil.Text))
+            {
+                MessageBox.Show(this.tr.B0("MissingFile"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            using (fCrea3 zone = new fCrea3())
+            {
+                Image maschera = EyeComboBoxPopup.imageToPicture(this.txtFileMask.Text);
+                zone.PictureBox1.Image = maschera;
+                zone.pathName = this.txtFileMask.Text;
+                // Guess borders looks for the first eye in the left half and the second in the right.
+                zone.rettangoloDefOggetto3 = new Rectangle(0, 0, maschera.Width / 2, maschera.Height);
+                zone.rettangoloDefOggetto4 = new Rectangle(maschera.Width / 2, 0, maschera.Width - (maschera.Width / 2), maschera.Height);
+                if (zone.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.Filter = "EyeRoller Face (.jfa)|*.jfa";
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                SalvaFaccia(dialog.FileName, EyeComboBoxPopup.imageToPicture(this.txtFileFace.Text), maschera,
+                    EyeComboBoxPopup.imageToPicture(this.txtFilePupil.Text), zone.oggetto3Bordi, zone.oggetto4Bordi);
+                this.OutFile = dialog.FileName;
+            }
+            base.DialogResult = DialogResult.OK;
+            base.Close();
+        }
+
+        /// <summary>
+        /// Writes a .jfa: a zip of face.png, mask.png, pupil.png and properties.xml, the table "face"
+        /// that fFace.LoadFromFile reads, each zone as the rectangles "x;y;width;height" of its region
+        /// joined by '|'.
+        /// </summary>
+        internal static void SalvaFaccia(string file, Image faccia, Image maschera, Image pupilla, GraphicsPath zona1, GraphicsPath zona2)
+        {
+            DataSet ds = new DataSet("properties");
+            DataTable table = ds.Tables.Add("face");
+            foreach (string colonna in new string[] { "name", "version", "subject", "author", "contact", "site", "notes", "path1", "path2" })
+            {
+                table.Columns.Add(colonna);
+            }
+            table.Rows.Add(Path.GetFileNameWithoutExtension(file), "", "", "", "", "", "", ZonaInStringa(zona1), ZonaInStringa(zona2));
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(file)))
+            {
+                AggiungiVoce(zip, "face.png", faccia);
+                AggiungiVoce(zip, "mask.png", maschera);
+                AggiungiVoce(zip, "pupil.png", pupilla);
+                AggiungiVoce(zip, "properties.xml", ds);
+            }
+        }
+
+        private static void AggiungiVoce(ZipOutputStream zip, string name, object contenuto)
+        {
+            MemoryStream stream = new MemoryStream();
+            if (contenuto is Image)
+            {
+                ((Image)contenuto).Save(stream, ImageFormat.Png);
+            }
+            else
+            {
+                // With its schema, the empty text fields still come back as columns.
+                ((DataSet)contenuto).WriteXml(stream, XmlWriteMode.WriteSchema);
+            }
+            zip.PutNextEntry(new ZipEntry(name));
+            stream.WriteTo(zip);
+            zip.CloseEntry();
+        }
+
+        private static string ZonaInStringa(GraphicsPath zona)
+        {
+            // GDI+ closes an open outline itself; libgdiplus gives no scans for it, so close a copy.
+            GraphicsPath chiusa = (GraphicsPath)zona.Clone();
+            chiusa.CloseFigure();
+            RectangleF[] scans = new Region(chiusa).GetRegionScans(new Matrix());
+            string[] rettangoli = new string[scans.Length];
+            for (int i = 0; i < scans.Length; i++)
+            {
+                Rectangle r = Rectangle.Round(scans[i]);
+                rettangoli[i] = r.X + ";" + r.Y + ";" + r.Width + ";" + r.Height;
+            }
+            return string.Join("|", rettangoli);
+        }
+
         private void btnModAut_Click(object sender, EventArgs e)
         {
             // ShowDialog blocks until the automatic-mode dialog closes.
             base.Visible = false;
             new CreaAutomatico().ShowDialog();
+            base.Close();
         }
 
         private void btnModMan_Click(object sender, EventArgs e)

@@ -45,7 +45,7 @@ namespace EyeRoller
 		public fCrea3()
 		{
 			InitializeComponent();
-			base.Icon = RisorseEmbedded.C0("EyeRoller.App.ico");
+			base.Icon = RisorseEmbedded.GetIcona("EyeRoller.App.ico");
 		}
 
 		protected override void Dispose(bool disposing)
@@ -75,7 +75,7 @@ namespace EyeRoller
 			PictureBox1.Dock = (DockStyle)resources.GetObject("pictureBox1.Dock");
 			PictureBox1.Enabled = (bool)resources.GetObject("pictureBox1.Enabled");
 			PictureBox1.Font = (System.Drawing.Font)resources.GetObject("pictureBox1.Font");
-			labelTip1.B16(PictureBox1, resources.GetString("pictureBox1.HelpText"));
+			labelTip1.SetHelpString(PictureBox1, resources.GetString("pictureBox1.HelpText"));
 			PictureBox1.Image = (Image)resources.GetObject("pictureBox1.Image");
 			PictureBox1.ImeMode = (ImeMode)resources.GetObject("pictureBox1.ImeMode");
 			PictureBox1.Location = (Point)resources.GetObject("pictureBox1.Location");
@@ -100,7 +100,7 @@ namespace EyeRoller
 			button4.Enabled = (bool)resources.GetObject("button4.Enabled");
 			button4.FlatStyle = (FlatStyle)resources.GetObject("button4.FlatStyle");
 			button4.Font = (System.Drawing.Font)resources.GetObject("button4.Font");
-			labelTip1.B16(button4, resources.GetString("button4.HelpText"));
+			labelTip1.SetHelpString(button4, resources.GetString("button4.HelpText"));
 			button4.Image = (Image)resources.GetObject("button4.Image");
 			button4.ImageAlign = (ContentAlignment)resources.GetObject("button4.ImageAlign");
 			button4.ImageIndex = (int)resources.GetObject("button4.ImageIndex");
@@ -121,7 +121,7 @@ namespace EyeRoller
 			label1.Dock = (DockStyle)resources.GetObject("label1.Dock");
 			label1.Enabled = (bool)resources.GetObject("label1.Enabled");
 			label1.Font = (System.Drawing.Font)resources.GetObject("label1.Font");
-			labelTip1.B16(label1, resources.GetString("label1.HelpText"));
+			labelTip1.SetHelpString(label1, resources.GetString("label1.HelpText"));
 			label1.Image = (Image)resources.GetObject("label1.Image");
 			label1.ImageAlign = (ContentAlignment)resources.GetObject("label1.ImageAlign");
 			label1.ImageIndex = (int)resources.GetObject("label1.ImageIndex");
@@ -144,7 +144,7 @@ namespace EyeRoller
 			radioZone2.Enabled = (bool)resources.GetObject("radioZone2.Enabled");
 			radioZone2.FlatStyle = (FlatStyle)resources.GetObject("radioZone2.FlatStyle");
 			radioZone2.Font = (System.Drawing.Font)resources.GetObject("radioZone2.Font");
-			labelTip1.B16(radioZone2, resources.GetString("radioZone2.HelpText"));
+			labelTip1.SetHelpString(radioZone2, resources.GetString("radioZone2.HelpText"));
 			radioZone2.Image = (Image)resources.GetObject("radioZone2.Image");
 			radioZone2.ImageAlign = (ContentAlignment)resources.GetObject("radioZone2.ImageAlign");
 			radioZone2.ImageIndex = (int)resources.GetObject("radioZone2.ImageIndex");
@@ -168,7 +168,7 @@ namespace EyeRoller
 			radioZone1.Enabled = (bool)resources.GetObject("radioZone1.Enabled");
 			radioZone1.FlatStyle = (FlatStyle)resources.GetObject("radioZone1.FlatStyle");
 			radioZone1.Font = (System.Drawing.Font)resources.GetObject("radioZone1.Font");
-			labelTip1.B16(radioZone1, resources.GetString("radioZone1.HelpText"));
+			labelTip1.SetHelpString(radioZone1, resources.GetString("radioZone1.HelpText"));
 			radioZone1.Image = (Image)resources.GetObject("radioZone1.Image");
 			radioZone1.ImageAlign = (ContentAlignment)resources.GetObject("radioZone1.ImageAlign");
 			radioZone1.ImageIndex = (int)resources.GetObject("radioZone1.ImageIndex");
@@ -190,7 +190,7 @@ namespace EyeRoller
 			btnIndovinabordi.Enabled = (bool)resources.GetObject("btnIndovinabordi.Enabled");
 			btnIndovinabordi.FlatStyle = (FlatStyle)resources.GetObject("btnIndovinabordi.FlatStyle");
 			btnIndovinabordi.Font = (System.Drawing.Font)resources.GetObject("btnIndovinabordi.Font");
-			labelTip1.B16(btnIndovinabordi, resources.GetString("btnIndovinabordi.HelpText"));
+			labelTip1.SetHelpString(btnIndovinabordi, resources.GetString("btnIndovinabordi.HelpText"));
 			btnIndovinabordi.Image = (Image)resources.GetObject("btnIndovinabordi.Image");
 			btnIndovinabordi.ImageAlign = (ContentAlignment)resources.GetObject("btnIndovinabordi.ImageAlign");
 			btnIndovinabordi.ImageIndex = (int)resources.GetObject("btnIndovinabordi.ImageIndex");
@@ -242,7 +242,7 @@ namespace EyeRoller
 			base.Enabled = (bool)resources.GetObject("$this.Enabled");
 			Font = (System.Drawing.Font)resources.GetObject("$this.Font");
 			base.FormBorderStyle = FormBorderStyle.FixedSingle;
-			labelTip1.B16(this, resources.GetString("$this.HelpText"));
+			labelTip1.SetHelpString(this, resources.GetString("$this.HelpText"));
 			base.Icon = (Icon)resources.GetObject("$this.Icon");
 			base.ImeMode = (ImeMode)resources.GetObject("$this.ImeMode");
 			base.Location = (Point)resources.GetObject("$this.Location");
@@ -368,6 +368,23 @@ namespace EyeRoller
 					this.point1 = point;
 				}
 				PictureBox1.Invalidate();
+			}
+		}
+
+		private void PictureBox1_MouseDown(object sender, MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Left)
+			{
+				// A press starts the checked zone's outline afresh; MouseMove draws it from here.
+				if (radioZone1.Checked)
+				{
+					oggetto3Bordi.Reset();
+				}
+				else if (radioZone2.Checked)
+				{
+					oggetto4Bordi.Reset();
+				}
+				this.point1 = new Point(e.X, e.Y);
 			}
 		}
 

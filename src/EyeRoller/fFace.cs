@@ -10,7 +10,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BrinoNor.Utils;
-using A4;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Diagnostics;
 
 namespace EyeRoller
@@ -71,6 +71,16 @@ namespace EyeRoller
 		private Point text_pos;
 		private bool m_follow_outside;
 		private int m_refreshspeed_index;
+
+		public fFace(string[] args)
+		{
+			InitializeComponent();
+			trans = new BrinoNor.Transl();
+			// The association's command passes the chosen .jfa first. It is opened on Load, after the
+			// form has scaled itself, so the window keeps the face's size.
+			if (args.Length > 0 && File.Exists(args[0]))
+				Load += delegate { LoadFromFile(args[0]); };
+		}
 
 		protected override void Dispose(bool disposing)
 		{
@@ -508,14 +518,14 @@ namespace EyeRoller
 			FormBorderStyle = FormBorderStyle.None;
 			RestoreVar();
 
-			InputStream i = new InputStream(File.OpenRead(file));
-			CatalogEntry entry;
+			ZipInputStream i = new ZipInputStream(File.OpenRead(file));
+			ZipEntry entry;
 			DataSet ds = new DataSet();
 			int len = 2048;
 			byte[] buffer;
 			MemoryStream entryStream;
 			string entry_name_onlyfile = null;
-			while ((entry = i.GetEntry()) != null)
+			while ((entry = i.GetNextEntry()) != null)
 			{
 				len = 2048;
 				buffer = new byte[len];
@@ -616,7 +626,7 @@ namespace EyeRoller
 		/// Expects "x;y;width;height", e.g. "10;20;30;40". A different count of parts gives
 		/// Rectangle.Empty; a non-numeric part throws.
 		/// </summary>
-		private Rectangle ConvertRectString2Rect(string rettangoloStringa)
+		private static Rectangle ConvertRectString2Rect(string rettangoloStringa)
 		{
 			char[] string_separator;
 			string_separator = new char[1];
@@ -631,6 +641,52 @@ namespace EyeRoller
 		}
 
 
+
+		/// <summary>
+		/// A zone is stored as rectangles "x;y;width;height" joined by '|'.
+		/// </summary>
+		internal static GraphicsPath ConvertStringByteRect2Path(string rettangoli)
+		{
+			GraphicsPath path = new GraphicsPath();
+			foreach (string rettangolo in rettangoli.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+				path.AddRectangle(ConvertRectString2Rect(rettangolo));
+			return path;
+		}
+
+		private void fFace_MouseDown(object sender, MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Left)
+				click = new Point(e.X, e.Y);
+		}
+
+		private void timer1_Tick(object sender, EventArgs e)
+		{
+			if (!suspended)
+			{
+				p = PointToClient(Cursor.Position);
+				// With Follow outside off, a cursor off the window leaves the pupils where they are.
+				if (m_follow_outside || ClientRectangle.Contains(p))
+				{
+					if (!lock_sx)
+						pupilla_c = pupilPosition(path1, img_pupilla, p);
+					// Cross-eyed: the second eye aims at the cursor mirrored across the vertical centre line.
+					if (!lock_dx)
+						pupilla2_c = pupilPosition(path2, img_pupilla2, edit ? new Point(ClientSize.Width - p.X, p.Y) : p);
+				}
+			}
+			Invalidate();
+		}
+
+		/// <summary>
+		/// The top-left corner where the pupil is drawn: its centre on the target inside the zone, else
+		/// on the zone's point nearest to the target.
+		/// </summary>
+		private Point pupilPosition(GraphicsPath zona, Bitmap pupilla, Point target)
+		{
+			if (!zona.IsVisible(target))
+				target = closerDistanceGraphicsPathPoint(zona, target);
+			return new Point(target.X - pupilla.Width / 2, target.Y - pupilla.Height / 2);
+		}
 
 		private void fFace_MouseMove(object sender, MouseEventArgs e)
 		{
@@ -755,6 +811,12 @@ namespace EyeRoller
 			suspended = o_level;
 		}
 
+		private void menuProp_Click(object sender, EventArgs e)
+		{
+			MessageBox.Show(string.Format(trans.B0("Properties"), face_name, face_version, face_subject,
+				face_author, face_contact, face_site, face_notes), Application.ProductName);
+		}
+
 		private void menuClose_Click(object sender, EventArgs e)
 		{
 			Close();
@@ -865,6 +927,7 @@ namespace EyeRoller
 		private void menuSuspend_Click(object sender, EventArgs e)
 		{
 			suspended = !suspended;
+			linkLabel1.Visible = suspended;
 		}
 
 		private void menuAssociate_Click(object sender, EventArgs e)

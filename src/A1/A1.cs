@@ -1,0 +1,14 @@
+namespace A1
+{
+    /// <summary>
+    /// A running checksum: Update adds bytes, Value reads the result, Reset starts over.
+    /// </summary>
+    public interface A1
+    {
+        long Value { get; }
+        void Reset();
+        void Update(int bval);
+        void Update(byte[] buffer);
+        void Update(byte[] buf, int off, int len);
+    }
+}

@@ -1,0 +1,17 @@
+using System.Resources;
+
+namespace BrinoNor
+{
+    /// <summary>
+    /// The program's messages, read by key from Transl.resx.
+    /// </summary>
+    public class Transl
+    {
+        private static ResourceManager strings = new ResourceManager(typeof(Transl));
+
+        public string B0(string key)
+        {
+            return strings.GetString(key);
+        }
+    }
+}
