@@ -9,9 +9,9 @@ namespace EyeRoller
     using System.Drawing.Drawing2D;
     using System.Drawing.Imaging;
     using System.IO;
-    using ICSharpCode.SharpZipLib.Zip;
     using System.Resources;
     using System.Windows.Forms;
+    using ICSharpCode.SharpZipLib.Zip;
 
     public partial class fCrea : Form
     {

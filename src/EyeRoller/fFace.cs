@@ -76,6 +76,8 @@ namespace EyeRoller
 		{
 			InitializeComponent();
 			trans = new BrinoNor.Transl();
+			// timer1 starts at its default 100 ms, the medium refresh speed.
+			m_refreshspeed_index = 1;
 			// The association's command passes the chosen .jfa first. It is opened on Load, after the
 			// form has scaled itself, so the window keeps the face's size.
 			if (args.Length > 0 && File.Exists(args[0]))
