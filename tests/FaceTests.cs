@@ -34,6 +34,16 @@ namespace EyeRoller.Tests
             Helpers.Call(face, "timer1_Tick", face, EventArgs.Empty);
         }
 
+        // One paint of the window, as the timer's Invalidate brings.
+        private void Paint()
+        {
+            using (Bitmap b = new Bitmap(face.Width, face.Height))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                Helpers.Call(face, "OnPaint", new PaintEventArgs(g, face.ClientRectangle));
+            }
+        }
+
         private Point Pupil1 { get { return Helpers.Get<Point>(face, "pupilla_c"); } }
 
         private Point Pupil2 { get { return Helpers.Get<Point>(face, "pupilla2_c"); } }
@@ -56,6 +66,19 @@ namespace EyeRoller.Tests
             Assert.Equal(new RectangleF(10, 10, 30, 20), Helpers.Get<GraphicsPath>(face, "path1").GetBounds());
             Assert.Equal(new RectangleF(Helpers.Hole2.Location, Helpers.Hole2.Size), Helpers.Get<GraphicsPath>(face, "path2").GetBounds());
             Assert.False(Helpers.Get<LinkLabel>(face, "linkLabel1").Visible);
+        }
+
+        [Fact]
+        public void ThePlaceholderShowsTheLinkAndTheFaceHidesItAgain()
+        {
+            Open(Helpers.Face(dir));
+            LinkLabel link = Helpers.Get<LinkLabel>(face, "linkLabel1");
+            Helpers.Click(face, "menuSuspend_Click");
+            Paint();
+            Assert.True(link.Visible);
+            Helpers.Click(face, "menuSuspend_Click");
+            Paint();
+            Assert.False(link.Visible);
         }
 
         [Fact]

@@ -715,6 +715,9 @@ namespace EyeRoller
 			}
 			else
 			{
+				if (linkLabel1.Visible)
+					linkLabel1.Visible = false;
+
 				e.Graphics.DrawImage(img_fondo, 0, 0, img_fondo.Width, img_fondo.Height);
 
 				e.Graphics.DrawImage(img_pupilla, pupilla_c.X, pupilla_c.Y, img_pupilla.Width, img_pupilla.Height);
@@ -929,7 +932,6 @@ namespace EyeRoller
 		private void menuSuspend_Click(object sender, EventArgs e)
 		{
 			suspended = !suspended;
-			linkLabel1.Visible = suspended;
 		}
 
 		private void menuAssociate_Click(object sender, EventArgs e)
