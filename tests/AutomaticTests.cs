@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
@@ -78,6 +79,43 @@ namespace EyeRoller.Tests
             {
                 Assert.Equal(new[] { Helpers.Text("MissingZones") }, Helpers.Messages(() => Helpers.Click(form, "btnSalva_Click")));
                 Assert.Equal(DialogResult.None, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void TheEyePopupOpensJustBelowTheComboWhateverBordersItsHosts()
+        {
+            using (Form form = new Form())
+            {
+                // A bare Xvfb has no title bar; a bordered panel moves the client area all the same.
+                Panel panel = new Panel();
+                panel.BorderStyle = BorderStyle.Fixed3D;
+                panel.Location = new Point(20, 30);
+                EyeComboBoxEx combo = new EyeComboBoxEx();
+                combo.Location = new Point(5, 6);
+                panel.Controls.Add(combo);
+                form.Controls.Add(panel);
+                form.Show();
+                Application.DoEvents();
+                Helpers.Call(combo, "OnDropDown", EventArgs.Empty);
+                EyeComboBoxPopup popup = Helpers.Get<EyeComboBoxPopup>(combo, "_popup");
+                Assert.Equal(combo.PointToScreen(new Point(0, combo.Height)), popup.Location);
+                popup.Close();
+            }
+        }
+
+        [Fact]
+        public void AMissingFolderLeavesThePopupEmptyAndAClearedSelectionPassesNoEye()
+        {
+            using (EyeComboBoxPopup popup = new EyeComboBoxPopup())
+            {
+                popup.txtCartella.Text = Path.Combine(dir, "missing");
+                Helpers.Click(popup, "btnShow_Click");
+                Assert.Empty(popup.lstOcchi.Items);
+                int eyes = 0;
+                popup.Occhio += delegate { eyes++; };
+                Helpers.Click(popup, "lstOcchi_SelectedIndexChanged");
+                Assert.Equal(0, eyes);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace EyeRoller.Tests
@@ -91,6 +92,32 @@ namespace EyeRoller.Tests
             Assert.False(loaded);
             Assert.Null(Helpers.Get<string>(face, "m_file"));
             Assert.False(Helpers.Get<Timer>(face, "timer1").Enabled);
+        }
+
+        [Fact]
+        public void AnIncompleteSecondFaceIsRefusedAndTheFirstStays()
+        {
+            string file = Helpers.Face(dir);
+            Open(file);
+            Bitmap picture = Helpers.Get<Bitmap>(face, "img_fondo");
+            bool loaded = true;
+            Assert.Equal(new[] { Helpers.Text("CantLoad") }, Helpers.Messages(() => loaded = face.LoadFromFile(Helpers.Without(file, "mask.png"))));
+            Assert.False(loaded);
+            Assert.Same(picture, Helpers.Get<Bitmap>(face, "img_fondo"));
+        }
+
+        [Fact]
+        public void AFolderEntryInTheFileIsSkipped()
+        {
+            string file = Helpers.Face(dir);
+            using (ZipFile zip = new ZipFile(file))
+            {
+                zip.BeginUpdate();
+                zip.AddDirectory("extra");
+                zip.CommitUpdate();
+            }
+            Open(file);
+            Assert.Equal(file, Helpers.Get<string>(face, "m_file"));
         }
 
         [Fact]

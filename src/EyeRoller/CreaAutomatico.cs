@@ -195,20 +195,26 @@ namespace EyeRoller
             Bitmap face = null, pupil = null;
             ZipInputStream zip = new ZipInputStream(File.OpenRead(file));
             ZipEntry entry;
-            while ((entry = zip.GetNextEntry()) != null)
+            try
             {
-                MemoryStream entryStream = new MemoryStream();
-                zip.CopyTo(entryStream);
-                entryStream.Seek(0, SeekOrigin.Begin);
+                while ((entry = zip.GetNextEntry()) != null)
+                {
+                    MemoryStream entryStream = new MemoryStream();
+                    zip.CopyTo(entryStream);
+                    entryStream.Seek(0, SeekOrigin.Begin);
 
-                if (entry.Name.EndsWith("properties.xml"))
-                    ds.ReadXml(entryStream);
-                else if (Path.GetFileNameWithoutExtension(entry.Name) == "face")
-                    face = (Bitmap)Image.FromStream(entryStream);
-                else if (Path.GetFileNameWithoutExtension(entry.Name) == "pupil")
-                    pupil = (Bitmap)Image.FromStream(entryStream);
+                    if (entry.Name.EndsWith("properties.xml"))
+                        ds.ReadXml(entryStream);
+                    else if (Path.GetFileNameWithoutExtension(entry.Name) == "face")
+                        face = (Bitmap)Image.FromStream(entryStream);
+                    else if (Path.GetFileNameWithoutExtension(entry.Name) == "pupil")
+                        pupil = (Bitmap)Image.FromStream(entryStream);
+                }
             }
-            zip.Close();
+            finally
+            {
+                zip.Close();
+            }
 
             if (ds.Tables.Count == 0 || face == null || pupil == null)
             {

@@ -52,18 +52,9 @@ namespace EyeRoller
 
             // Get the absolute position of this control 
             // because this is necessary for setting popup position.
-            Control ac = this;
-
-            // Left and Bottom are parent-relative; summing ancestor offsets places the popup, e.g.
-            // Left 10 in a panel at 20 on a form at 100 gives 130.
-            int left = this.Left, bottom = this.Bottom;
-            while (ac.Parent != null)
-            {
-                ac = ac.Parent;
-                left += ac.Left;
-                bottom += ac.Top;
-            }
-            _popup.Location = new Point(left, bottom);
+            // Left and Bottom are parent-relative; the parent turns them into screen coordinates,
+            // with every ancestor's offset and the form's border and title bar.
+            _popup.Location = this.Parent.PointToScreen(new Point(this.Left, this.Bottom));
             _popup.Occhio            += new PopupOcchio(popup_Occhio);
             _popup.Closing           += new CancelEventHandler(popup_Closing);
 

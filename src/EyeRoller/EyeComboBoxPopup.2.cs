@@ -83,8 +83,10 @@ namespace EyeRoller
 
             // Get all files in that path
             ArrayList arrPath = new ArrayList();
-            // Files come grouped by type: PNG, then BMP, then GIF. A missing folder throws here,
-            // after the lists were cleared.
+            // Files come grouped by type: PNG, then BMP, then GIF. A missing folder leaves the lists
+            // empty.
+            if (!Directory.Exists(path))
+                return;
             arrPath.AddRange(Directory.GetFiles(path, "*.png"));
             arrPath.AddRange(Directory.GetFiles(path, "*.bmp"));
             arrPath.AddRange(Directory.GetFiles(path, "*.gif"));
@@ -107,13 +109,21 @@ namespace EyeRoller
             dialog.SelectedPath = txtCartella.Text;
 
             m_isShowingDilog = true;
-            if (dialog.ShowDialog() == DialogResult.OK)
+            try
             {
-                txtCartella.Text = dialog.SelectedPath;
-                ShowFolder(txtCartella.Text);
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    txtCartella.Text = dialog.SelectedPath;
+                    ShowFolder(txtCartella.Text);
+                }
             }
-            // Cleared after the dialog returns, whatever the result.
-            m_isShowingDilog = false;
+            finally
+            {
+                // Cleared after the dialog returns, whatever the result, even when the folder
+                // fails to load.
+                m_isShowingDilog = false;
+                dialog.Dispose();
+            }
         }
 
         private void lstOcchi_MouseMove(object sender, MouseEventArgs e)
@@ -135,7 +145,8 @@ namespace EyeRoller
 
         private void lstOcchi_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Occhio != null)
+            // A cleared selection raises the event too, with no item to pass on.
+            if (Occhio != null && lstOcchi.SelectedItems.Count > 0)
             {
                 // The image passed on is the 32x32 ImageList thumbnail at the item's index, not
                 // the file at full size.
@@ -164,6 +175,7 @@ namespace EyeRoller
 
                     // Copy the old image.
                     g.DrawImage(img, 0, 0, maxSize.Width, maxSize.Height);
+                    g.Dispose();
 
                     return result;
                 }

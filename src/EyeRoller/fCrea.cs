@@ -773,6 +773,7 @@ namespace EyeRoller
 
         private void txtFileFace_TextChanged(object sender, EventArgs e)
         {
+            Image previous = this.pictureBox1.Image;
             try
             {
                 // Runs on every edit, so a partly typed path collapses the preview until it names
@@ -795,6 +796,11 @@ namespace EyeRoller
                 // same way.
                 this.pictureBox1.Image = null;
                 this.pictureBox1.Size = new Size(5, 5);
+            }
+            // The replaced preview is released, with the file it kept locked.
+            if (previous != null)
+            {
+                previous.Dispose();
             }
         }
 

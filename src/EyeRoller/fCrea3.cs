@@ -320,6 +320,7 @@ namespace EyeRoller
 		{
 			Matrix matrix = new Matrix();
 			RectangleF[] regionScans = region.GetRegionScans(matrix);
+			matrix.Dispose();
 			if (regionScans.Length == 0)
 			{
 				return null;
@@ -456,6 +457,7 @@ namespace EyeRoller
 			// transparent pixels leaves the zone without an outline.
 			pathinuso.Reset();
 			PointF[] array = GetContourPoints(region);
+			region.Dispose();
 			if (array == null)
 			{
 				MessageBox.Show(Tr.B0("CantSimplify"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

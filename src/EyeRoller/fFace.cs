@@ -508,8 +508,7 @@ namespace EyeRoller
 
 		private void RestoreVar()
 		{
-			// Only the eye locks are reset; the images are replaced entry by entry as they are
-			// read.
+			// Only the eye locks are reset; the images are replaced once a whole face is read.
 			lock_dx = lock_sx = false;
 		}
 
@@ -527,70 +526,82 @@ namespace EyeRoller
 			byte[] buffer;
 			MemoryStream entryStream;
 			string entry_name_onlyfile = null;
-			while ((entry = i.GetNextEntry()) != null)
+			// The images of this file alone, so one that lacks an image can't keep the previous face's.
+			Bitmap fondo = null, maschera = null, pupilla = null, pupilla2 = null;
+			// The file is closed even when an entry fails to read.
+			try
 			{
-				len = 2048;
-				buffer = new byte[len];
-				entryStream = new MemoryStream();
-				while (true)
+				while ((entry = i.GetNextEntry()) != null)
 				{
-					len = i.Read(buffer, 0, buffer.Length);
-					if (len <= 0)
-						break;
-					entryStream.Write(buffer, 0, len);
-				}
-
-				// Rewind so ReadXml and Image.FromStream start from the first byte just written.
-				entryStream.Seek(0, SeekOrigin.Begin);
-
-				// Any entry whose name ends in properties.xml is read into the same DataSet,
-				// whatever folder it sits in.
-				if (entry.Name.EndsWith("properties.xml"))
-				{
-					ds.ReadXml(entryStream);
-				}
-				else
-				{
-					if (entry.Name.IndexOf("/") != -1)
-						entry_name_onlyfile = entry.Name.Remove(0, entry.Name.LastIndexOf("/") + 1);
-					else
-						entry_name_onlyfile = entry.Name;
-
-					// The part of the file name before its last dot picks the image, e.g.
-					// "faces/pupil2.png" gives "pupil2". The name must contain a dot, and entries
-					// with other names are read and then dropped.
-					switch (entry_name_onlyfile.Substring(0, entry_name_onlyfile.LastIndexOf(".")))
+					len = 2048;
+					buffer = new byte[len];
+					entryStream = new MemoryStream();
+					while (true)
 					{
-						case "face":
-							img_fondo = (Bitmap)Image.FromStream(entryStream);
+						len = i.Read(buffer, 0, buffer.Length);
+						if (len <= 0)
 							break;
-						case "mask":
-							img_maschera = (Bitmap)Image.FromStream(entryStream);
-							break;
-						case "pupil":
-							img_pupilla = (Bitmap)Image.FromStream(entryStream);
-							break;
-						case "pupil2":
-							img_pupilla2 = (Bitmap)Image.FromStream(entryStream);
-							break;
+						entryStream.Write(buffer, 0, len);
 					}
 
-				}
+					// Rewind so ReadXml and Image.FromStream start from the first byte just written.
+					entryStream.Seek(0, SeekOrigin.Begin);
 
-				entryStream.Close();
+					// Any entry whose name ends in properties.xml is read into the same DataSet,
+					// whatever folder it sits in.
+					if (entry.Name.EndsWith("properties.xml"))
+					{
+						ds.ReadXml(entryStream);
+					}
+					else
+					{
+						if (entry.Name.IndexOf("/") != -1)
+							entry_name_onlyfile = entry.Name.Remove(0, entry.Name.LastIndexOf("/") + 1);
+						else
+							entry_name_onlyfile = entry.Name;
+
+						// The part of the file name before its last dot picks the image, e.g.
+						// "faces/pupil2.png" gives "pupil2". Entries with other names, folders among
+						// them, are read and then dropped.
+						switch (Path.GetFileNameWithoutExtension(entry_name_onlyfile))
+						{
+							case "face":
+								fondo = (Bitmap)Image.FromStream(entryStream);
+								break;
+							case "mask":
+								maschera = (Bitmap)Image.FromStream(entryStream);
+								break;
+							case "pupil":
+								pupilla = (Bitmap)Image.FromStream(entryStream);
+								break;
+							case "pupil2":
+								pupilla2 = (Bitmap)Image.FromStream(entryStream);
+								break;
+						}
+
+					}
+
+					// entryStream stays open: an image read from a stream keeps it as its source.
+				}
+			}
+			finally
+			{
+				i.Close();
 			}
 
-			i.Close();
-
 			// The description, face, mask and pupil are required; pupil2 is optional.
-			if (ds.Tables.Count == 0 || img_maschera == null || img_fondo == null || img_pupilla == null)
+			if (ds.Tables.Count == 0 || maschera == null || fondo == null || pupilla == null)
 			{
 				MessageBox.Show(trans.B0("CantLoad"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				// A failed load clears m_file while the images already read remain set.
+				// A failed load clears m_file; the face shown before stays.
 				m_file = null;
 				return false;
 			}
 
+			img_fondo = fondo;
+			img_maschera = maschera;
+			img_pupilla = pupilla;
+			img_pupilla2 = pupilla2;
 			// With no second pupil, both eyes share the same bitmap.
 			if (img_pupilla2 == null)
 				img_pupilla2 = img_pupilla;
@@ -738,7 +749,8 @@ namespace EyeRoller
 			e.Graphics.FillPath(Brushes.Blue, text_path);
 			// Anti-aliasing is set after the fill, so only the cyan outline is smoothed.
 			e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-			e.Graphics.DrawPath(new Pen(Color.Cyan, 1.5f), text_path);
+			using (Pen contorno = new Pen(Color.Cyan, 1.5f))
+				e.Graphics.DrawPath(contorno, text_path);
 			// "Versione"
 			e.Graphics.DrawString(
 				trans.B0("Version") + " " + Application.ProductVersion,
@@ -746,10 +758,11 @@ namespace EyeRoller
 				SystemBrushes.ControlText,
 				10, text_path.GetBounds().Bottom + 5);
 			// "Click con il tasto destro"
-			e.Graphics.DrawString(trans.B0("RightMenu"),
-				new Font(Font, FontStyle.Bold),
-				SystemBrushes.ControlText,
-				10, Height / 2 - 20);
+			using (Font grassetto = new Font(Font, FontStyle.Bold))
+				e.Graphics.DrawString(trans.B0("RightMenu"),
+					grassetto,
+					SystemBrushes.ControlText,
+					10, Height / 2 - 20);
 			// copyright
 			e.Graphics.DrawString("© 2005 BrinoNor",
 				Font,
@@ -951,7 +964,9 @@ namespace EyeRoller
 			// key below points to it.
 			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("BrinoNor.EyeRoller" + extension);
 			key.SetValue(/* tipo chiave*/ null, /*valore chiave*/fileTypeDescr);
+			Microsoft.Win32.RegistryKey tipo = key;
 			key = key.CreateSubKey("DefaultIcon");
+			tipo.Close();
 			key.SetValue(null, Application.StartupPath + @"\EyeRoller.exe,0");
 			key.Close();
 			key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("BrinoNor.EyeRoller" + extension + @"\Shell\Open\Command");
