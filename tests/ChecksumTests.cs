@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using A1;
+using Checksums;
 using Xunit;
 
 namespace EyeRoller.Tests
@@ -48,7 +48,7 @@ namespace EyeRoller.Tests
         [Fact]
         public void UpdateRejectsARangeOutsideTheBuffer()
         {
-            foreach (A1.A1 sum in new A1.A1[] { new Crc32(), new Adler32() })
+            foreach (IChecksum sum in new IChecksum[] { new Crc32(), new Adler32() })
             {
                 Assert.Throws<ArgumentOutOfRangeException>(() => sum.Update(new byte[4], 2, 3));
                 Assert.Throws<ArgumentNullException>(() => sum.Update(null, 0, 0));

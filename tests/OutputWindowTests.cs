@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using OutputWindow = A2.OutputWindow;
+using OutputWindow = Compression.OutputWindow;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using Xunit;
 

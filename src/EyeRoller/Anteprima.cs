@@ -1,7 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using A1;
-using A2;
 
 namespace EyeRoller
 {

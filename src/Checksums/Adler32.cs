@@ -1,7 +1,7 @@
 using System;
-namespace A1
+namespace Checksums
 {
-    public sealed class Adler32 : A1
+    public sealed class Adler32 : IChecksum
     {
         /// <summary>
         /// The largest prime below 65536.

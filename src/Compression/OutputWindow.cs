@@ -1,6 +1,6 @@
 using System;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
-namespace A2
+namespace Compression
 {
     /// <summary>
     /// A 32768-byte ring: windowEnd is the next write slot and windowFilled the bytes not yet

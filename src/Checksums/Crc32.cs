@@ -1,11 +1,11 @@
 using System;
-namespace A1
+namespace Checksums
 {
     /// <summary>
     /// Update XORs CrcSeed in before and out after, so crc holds a finished value between calls and
     /// Reset to 0 starts fresh.
     /// </summary>
-    public sealed class Crc32 : A1
+    public sealed class Crc32 : IChecksum
     {
         public long Value
         {

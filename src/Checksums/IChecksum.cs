@@ -1,9 +1,9 @@
-namespace A1
+namespace Checksums
 {
     /// <summary>
     /// A running checksum: Update adds bytes, Value reads the result, Reset starts over.
     /// </summary>
-    public interface A1
+    public interface IChecksum
     {
         long Value { get; }
         void Reset();
