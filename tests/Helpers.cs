@@ -63,7 +63,7 @@ namespace EyeRoller.Tests
 
         internal static string Text(string key)
         {
-            return new BrinoNor.Transl().B0(key);
+            return new BrinoNor.Transl().GetString(key);
         }
 
         internal static string TempDir()

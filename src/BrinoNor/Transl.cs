@@ -9,7 +9,7 @@ namespace BrinoNor
     {
         private static ResourceManager strings = new ResourceManager(typeof(Transl));
 
-        public string B0(string key)
+        public string GetString(string key)
         {
             return strings.GetString(key);
         }

@@ -161,7 +161,7 @@ namespace EyeRoller
         {
             if (faccia == null || pupilla == null || zona1 == null || zona2 == null)
             {
-                MessageBox.Show(tr.B0("MissingZones"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(tr.GetString("MissingZones"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
@@ -218,7 +218,7 @@ namespace EyeRoller
 
             if (ds.Tables.Count == 0 || face == null || pupil == null)
             {
-                MessageBox.Show(tr.B0("CantLoad"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(tr.GetString("CantLoad"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 

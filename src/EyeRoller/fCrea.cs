@@ -643,7 +643,7 @@ namespace EyeRoller
         {
             if (!File.Exists(this.txtFileFace.Text) || !File.Exists(this.txtFileMask.Text) || !File.Exists(this.txtFilePupil.Text))
             {
-                MessageBox.Show(this.tr.B0("MissingFile"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this.tr.GetString("MissingFile"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             using (fCrea3 zone = new fCrea3())

@@ -460,7 +460,7 @@ namespace EyeRoller
 			region.Dispose();
 			if (array == null)
 			{
-				MessageBox.Show(Tr.B0("CantSimplify"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show(Tr.GetString("CantSimplify"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
 			int num = array.Length - 1;

@@ -592,7 +592,7 @@ namespace EyeRoller
 			// The description, face, mask and pupil are required; pupil2 is optional.
 			if (ds.Tables.Count == 0 || maschera == null || fondo == null || pupilla == null)
 			{
-				MessageBox.Show(trans.B0("CantLoad"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(trans.GetString("CantLoad"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// A failed load clears m_file; the face shown before stays.
 				m_file = null;
 				return false;
@@ -753,13 +753,13 @@ namespace EyeRoller
 				e.Graphics.DrawPath(contorno, text_path);
 			// "Versione"
 			e.Graphics.DrawString(
-				trans.B0("Version") + " " + Application.ProductVersion,
+				trans.GetString("Version") + " " + Application.ProductVersion,
 				Font,
 				SystemBrushes.ControlText,
 				10, text_path.GetBounds().Bottom + 5);
 			// "Click con il tasto destro"
 			using (Font grassetto = new Font(Font, FontStyle.Bold))
-				e.Graphics.DrawString(trans.B0("RightMenu"),
+				e.Graphics.DrawString(trans.GetString("RightMenu"),
 					grassetto,
 					SystemBrushes.ControlText,
 					10, Height / 2 - 20);
@@ -831,7 +831,7 @@ namespace EyeRoller
 
 		private void menuProp_Click(object sender, EventArgs e)
 		{
-			MessageBox.Show(string.Format(trans.B0("Properties"), face_name, face_version, face_subject,
+			MessageBox.Show(string.Format(trans.GetString("Properties"), face_name, face_version, face_subject,
 				face_author, face_contact, face_site, face_notes), Application.ProductName);
 		}
 
