@@ -167,7 +167,7 @@ namespace EyeRoller.Tests
         public void CrossEyedMirrorsTheSecondEyesTarget()
         {
             Open(Helpers.Face(dir));
-            Helpers.Click(face, "menuLock_string_Click");
+            Helpers.Click(face, "menuStrabico_Click");
             TickAt(20, 15);
             Assert.Equal(new Point(16, 11), Pupil1);
             Assert.Equal(new Point(76, 11), Pupil2);

@@ -29,7 +29,7 @@ namespace EyeRoller
 		private Point click;
 		private bool lock_sx;
 		private bool lock_dx;
-		private bool edit;
+		private bool strabico;
 		private Point p;
 		private string m_file;
 		private string face_name;
@@ -343,7 +343,7 @@ namespace EyeRoller
 			this.menuStrabico.ShowShortcut = ((bool)(resources.GetObject("menuStrabico.ShowShortcut")));
 			this.menuStrabico.Text = resources.GetString("menuStrabico.Text");
 			this.menuStrabico.Visible = ((bool)(resources.GetObject("menuStrabico.Visible")));
-			this.menuStrabico.Click += new System.EventHandler(this.menuLock_string_Click);
+			this.menuStrabico.Click += new System.EventHandler(this.menuStrabico_Click);
 			// 
 			// menuItem1
 			// 
@@ -684,7 +684,7 @@ namespace EyeRoller
 						pupilla_c = pupilPosition(path1, img_pupilla, p);
 					// Cross-eyed: the second eye aims at the cursor mirrored across the vertical centre line.
 					if (!lock_dx)
-						pupilla2_c = pupilPosition(path2, img_pupilla2, edit ? new Point(ClientSize.Width - p.X, p.Y) : p);
+						pupilla2_c = pupilPosition(path2, img_pupilla2, strabico ? new Point(ClientSize.Width - p.X, p.Y) : p);
 				}
 			}
 			Invalidate();
@@ -816,17 +816,17 @@ namespace EyeRoller
 		{
 			// The current pause state is restored on cancel; a newly created face always resumes
 			// animation.
-			bool o_level = suspended;
+			bool o_suspended = suspended;
 			suspended = true;
 			using (fCrea f_crea = new fCrea())
 			{
 				if (DialogResult.OK == f_crea.ShowDialog())
 				{
 					LoadFromFile(f_crea.OutFile);
-					o_level = false;
+					o_suspended = false;
 				}
 			}
-			suspended = o_level;
+			suspended = o_suspended;
 		}
 
 		private void menuProp_Click(object sender, EventArgs e)
@@ -851,7 +851,7 @@ namespace EyeRoller
 			menuProp.Enabled = menuLock.Enabled = menuSett_followoutside.Enabled = menuSett_refreshspeed.Enabled = menuSett_top.Enabled
 				= menuSuspend.Enabled = (img_fondo != null);
 
-			menuStrabico.Checked = edit;
+			menuStrabico.Checked = strabico;
 
 			menuSuspend.Checked = suspended;
 		}
@@ -919,9 +919,9 @@ namespace EyeRoller
 			this.TopMost = menuSett_top.Checked;
 		}
 
-		private void menuLock_string_Click(object sender, EventArgs e)
+		private void menuStrabico_Click(object sender, EventArgs e)
 		{
-			edit = !edit;
+			strabico = !strabico;
 		}
 
 		private void menuEditor_Click(object sender, EventArgs e)
