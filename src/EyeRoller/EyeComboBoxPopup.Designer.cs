@@ -13,7 +13,7 @@ namespace EyeRoller
         public EyeComboBoxPopup()
         {
             // Deactivate closes the popup unless this is true.
-            m_isShowingDilog = false; 
+            m_isShowingDialog = false; 
             InitializeComponent();
         }
 
@@ -48,18 +48,18 @@ namespace EyeRoller
             this.btnSfoglia = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // listView1
+            // lstOcchi
             // 
             this.lstOcchi.LargeImageList = this.ilsOcchi;
             this.lstOcchi.Location = new System.Drawing.Point(0, 32);
             this.lstOcchi.MultiSelect = false;
-            this.lstOcchi.Name = "listView1";
+            this.lstOcchi.Name = "lstOcchi";
             this.lstOcchi.Size = new System.Drawing.Size(292, 224);
             this.lstOcchi.TabIndex = 0;
             this.lstOcchi.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lstOcchi_MouseMove);
             this.lstOcchi.SelectedIndexChanged += new System.EventHandler(this.lstOcchi_SelectedIndexChanged);
             // 
-            // imageList
+            // ilsOcchi
             // 
             this.ilsOcchi.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.ilsOcchi.ImageSize = new System.Drawing.Size(32, 32);

@@ -9,7 +9,7 @@ namespace EyeRoller
 {
     public partial class EyeComboBoxPopup : Form
     {
-        private bool m_isShowingDilog;
+        private bool m_isShowingDialog;
 
         // Draw a rectangle around the popup window
         private void EyeComboBoxPopup_Paint(object sender, PaintEventArgs e)
@@ -21,12 +21,12 @@ namespace EyeRoller
         // (used to choose a folder), the popup is closed. 
         // To resolve this bug, I have added a variable (that may store that
         // the popup is showing a dialog box) and closed the only in the 
-        // case that m_isShowingDilog is false
+        // case that m_isShowingDialog is false
         private void OnDeactivate(object sender, EventArgs e)
         {
             // Opening the modal folder dialog deactivates the popup; the flag keeps it open
             // underneath.
-            if (!m_isShowingDilog)
+            if (!m_isShowingDialog)
                 Close();
         }
 
@@ -108,7 +108,7 @@ namespace EyeRoller
             FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog();
             dialog.SelectedPath = txtCartella.Text;
 
-            m_isShowingDilog = true;
+            m_isShowingDialog = true;
             try
             {
                 if (dialog.ShowDialog() == DialogResult.OK)
@@ -121,7 +121,7 @@ namespace EyeRoller
             {
                 // Cleared after the dialog returns, whatever the result, even when the folder
                 // fails to load.
-                m_isShowingDilog = false;
+                m_isShowingDialog = false;
                 dialog.Dispose();
             }
         }
