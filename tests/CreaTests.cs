@@ -18,8 +18,8 @@ namespace EyeRoller.Tests
             fCrea3 zones = new fCrea3();
             zones.PictureBox1.Image = EyeComboBoxPopup.imageToPicture(mask);
             zones.pathName = mask;
-            zones.rettangoloDefOggetto3 = new Rectangle(0, 0, 50, 60);
-            zones.rettangoloDefOggetto4 = new Rectangle(50, 0, 50, 60);
+            zones.rettangoloDefZona1 = new Rectangle(0, 0, 50, 60);
+            zones.rettangoloDefZona2 = new Rectangle(50, 0, 50, 60);
             return zones;
         }
 
@@ -37,8 +37,8 @@ namespace EyeRoller.Tests
             using (fCrea3 zones = Zones(true))
             {
                 Helpers.Click(zones, "btnIndovinabordi_Click");
-                AssertOutlines(Helpers.Hole1, zones.oggetto3Bordi);
-                AssertOutlines(Helpers.Hole2, zones.oggetto4Bordi);
+                AssertOutlines(Helpers.Hole1, zones.zona1Bordi);
+                AssertOutlines(Helpers.Hole2, zones.zona2Bordi);
                 Assert.True(Helpers.Get<RadioButton>(zones, "radioZone1").Checked);
             }
         }
@@ -50,8 +50,8 @@ namespace EyeRoller.Tests
             {
                 Assert.Equal(new[] { Helpers.Text("CantSimplify"), Helpers.Text("CantSimplify") },
                     Helpers.Messages(() => Helpers.Click(zones, "btnIndovinabordi_Click")));
-                Assert.Equal(0, zones.oggetto3Bordi.PointCount);
-                Assert.Equal(0, zones.oggetto4Bordi.PointCount);
+                Assert.Equal(0, zones.zona1Bordi.PointCount);
+                Assert.Equal(0, zones.zona2Bordi.PointCount);
             }
         }
 
@@ -64,7 +64,7 @@ namespace EyeRoller.Tests
                 Helpers.Click(zones, "btnIndovinabordi_Click");
                 Helpers.Call(zones, "PictureBox1_MouseDown", zones, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Helpers.Call(zones, "PictureBox1_MouseMove", zones, new MouseEventArgs(MouseButtons.Left, 0, 9, 7, 0));
-                Assert.Equal(new[] { new PointF(5, 5), new PointF(9, 7) }, zones.oggetto3Bordi.PathPoints);
+                Assert.Equal(new[] { new PointF(5, 5), new PointF(9, 7) }, zones.zona1Bordi.PathPoints);
             }
         }
 

@@ -652,8 +652,8 @@ namespace EyeRoller
                 zone.PictureBox1.Image = maschera;
                 zone.pathName = this.txtFileMask.Text;
                 // Guess borders looks for the first eye in the left half and the second in the right.
-                zone.rettangoloDefOggetto3 = new Rectangle(0, 0, maschera.Width / 2, maschera.Height);
-                zone.rettangoloDefOggetto4 = new Rectangle(maschera.Width / 2, 0, maschera.Width - (maschera.Width / 2), maschera.Height);
+                zone.rettangoloDefZona1 = new Rectangle(0, 0, maschera.Width / 2, maschera.Height);
+                zone.rettangoloDefZona2 = new Rectangle(maschera.Width / 2, 0, maschera.Width - (maschera.Width / 2), maschera.Height);
                 if (zone.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -665,7 +665,7 @@ namespace EyeRoller
                     return;
                 }
                 SalvaFaccia(dialog.FileName, EyeComboBoxPopup.imageToPicture(this.txtFileFace.Text), maschera,
-                    EyeComboBoxPopup.imageToPicture(this.txtFilePupil.Text), zone.oggetto3Bordi, zone.oggetto4Bordi);
+                    EyeComboBoxPopup.imageToPicture(this.txtFilePupil.Text), zone.zona1Bordi, zone.zona2Bordi);
                 this.OutFile = dialog.FileName;
             }
             base.DialogResult = DialogResult.OK;

@@ -12,9 +12,9 @@ namespace EyeRoller
 {
 	public partial class fCrea3 : Form
 	{
-		internal GraphicsPath oggetto3Bordi = new GraphicsPath();
+		internal GraphicsPath zona1Bordi = new GraphicsPath();
 
-		internal GraphicsPath oggetto4Bordi = new GraphicsPath();
+		internal GraphicsPath zona2Bordi = new GraphicsPath();
 
 		public PictureBox PictureBox1;
 
@@ -34,9 +34,9 @@ namespace EyeRoller
 
 		private Point point1;
 
-		internal Rectangle rettangoloDefOggetto3;
+		internal Rectangle rettangoloDefZona1;
 
-		internal Rectangle rettangoloDefOggetto4;
+		internal Rectangle rettangoloDefZona2;
 
 		internal string pathName;
 
@@ -268,7 +268,7 @@ namespace EyeRoller
 		private void button4_Click(object sender, EventArgs e)
 		{
 			// Each outline needs more than two points; a cleared or never-drawn path has none.
-			if (oggetto3Bordi.PathData.Points.Length > 2 && oggetto4Bordi.PathData.Points.Length > 2)
+			if (zona1Bordi.PathData.Points.Length > 2 && zona2Bordi.PathData.Points.Length > 2)
 			{
 				base.DialogResult = DialogResult.OK;
 				Close();
@@ -360,11 +360,11 @@ namespace EyeRoller
 				{
 					if (radioZone1.Checked)
 					{
-						oggetto3Bordi.AddLine(this.point1, point);
+						zona1Bordi.AddLine(this.point1, point);
 					}
 					else if (radioZone2.Checked)
 					{
-						oggetto4Bordi.AddLine(this.point1, point);
+						zona2Bordi.AddLine(this.point1, point);
 					}
 					this.point1 = point;
 				}
@@ -379,11 +379,11 @@ namespace EyeRoller
 				// A press starts the checked zone's outline afresh; MouseMove draws it from here.
 				if (radioZone1.Checked)
 				{
-					oggetto3Bordi.Reset();
+					zona1Bordi.Reset();
 				}
 				else if (radioZone2.Checked)
 				{
-					oggetto4Bordi.Reset();
+					zona2Bordi.Reset();
 				}
 				this.point1 = new Point(e.X, e.Y);
 			}
@@ -398,11 +398,11 @@ namespace EyeRoller
 		{
 			if (radioZone1.Checked)
 			{
-				e.Graphics.DrawPath(Pens.Black, oggetto3Bordi);
+				e.Graphics.DrawPath(Pens.Black, zona1Bordi);
 			}
 			else if (radioZone2.Checked)
 			{
-				e.Graphics.DrawPath(Pens.Black, oggetto4Bordi);
+				e.Graphics.DrawPath(Pens.Black, zona2Bordi);
 			}
 		}
 
@@ -417,18 +417,18 @@ namespace EyeRoller
 		{
 			if (radioZone1.Checked)
 			{
-				guessBorders(rettangoloDefOggetto3, oggetto3Bordi);
+				guessBorders(rettangoloDefZona1, zona1Bordi);
 			}
 			else if (radioZone2.Checked)
 			{
-				guessBorders(rettangoloDefOggetto4, oggetto4Bordi);
+				guessBorders(rettangoloDefZona2, zona2Bordi);
 			}
 			else
 			{
 				// With no zone selected both outlines are guessed, then zone 1 is selected to show
 				// the result.
-				guessBorders(rettangoloDefOggetto3, oggetto3Bordi);
-				guessBorders(rettangoloDefOggetto4, oggetto4Bordi);
+				guessBorders(rettangoloDefZona1, zona1Bordi);
+				guessBorders(rettangoloDefZona2, zona2Bordi);
 				radioZone1.Checked = true;
 			}
 			PictureBox1.Invalidate();
