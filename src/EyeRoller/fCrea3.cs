@@ -291,20 +291,17 @@ namespace EyeRoller
 			ArrayList arrayList = new ArrayList();
 			for (int i = 0; i < regionScans[0].Width; i++)
 			{
-				arrayList.Add(new PointF(regionScans[0].Left + (float)i, regionScans[0].Top));
+				arrayList.Add(new PointF(regionScans[0].Left + i, regionScans[0].Top));
 			}
-			int num2 = regionScans.Length - 1;
-			for (int j = 1; j <= num2 - 1; j++)
+			for (int j = 1; j < regionScans.Length - 1; j++)
 			{
 				arrayList.Add(new PointF(regionScans[j].Right, regionScans[j].Top));
 			}
-			int num3 = Convert.ToInt32(regionScans[regionScans.Length - 1].Width);
-			for (int k = num3; k >= 1; k--)
+			for (int k = Convert.ToInt32(regionScans[regionScans.Length - 1].Width); k >= 1; k--)
 			{
-				arrayList.Add(new PointF(regionScans[regionScans.Length - 1].Left + (float)k, regionScans[regionScans.Length - 1].Top));
+				arrayList.Add(new PointF(regionScans[regionScans.Length - 1].Left + k, regionScans[regionScans.Length - 1].Top));
 			}
-			int num4 = regionScans.Length - 1;
-			for (int l = num4; l >= 1; l--)
+			for (int l = regionScans.Length - 1; l >= 1; l--)
 			{
 				arrayList.Add(new PointF(regionScans[l].Left, regionScans[l].Top));
 			}
@@ -328,22 +325,19 @@ namespace EyeRoller
 			ArrayList arrayList = new ArrayList();
 			for (int i = 0; i < regionScans[0].Width; i++)
 			{
-				arrayList.Add(new PointF(regionScans[0].Left + (float)i, regionScans[0].Top));
+				arrayList.Add(new PointF(regionScans[0].Left + i, regionScans[0].Top));
 			}
-			int num2 = regionScans.Length - 1;
-			for (int j = 1; j <= num2 - 1; j++)
+			for (int j = 1; j < regionScans.Length - 1; j++)
 			{
 				arrayList.Add(new PointF(regionScans[j].Right, regionScans[j].Top));
 			}
 			// For a bottom scan at Left 10 with Width 3 this adds x 13, 12, 11; x 10 comes from
 			// the left-edge pass.
-			int num3 = Convert.ToInt32(regionScans[regionScans.Length - 1].Width);
-			for (int k = num3; k >= 1; k--)
+			for (int k = Convert.ToInt32(regionScans[regionScans.Length - 1].Width); k >= 1; k--)
 			{
-				arrayList.Add(new PointF(regionScans[regionScans.Length - 1].Left + (float)k, regionScans[regionScans.Length - 1].Top));
+				arrayList.Add(new PointF(regionScans[regionScans.Length - 1].Left + k, regionScans[regionScans.Length - 1].Top));
 			}
-			int num4 = regionScans.Length - 1;
-			for (int l = num4; l >= 1; l--)
+			for (int l = regionScans.Length - 1; l >= 1; l--)
 			{
 				arrayList.Add(new PointF(regionScans[l].Left, regionScans[l].Top));
 			}
@@ -440,13 +434,11 @@ namespace EyeRoller
 			// lie within the image because GetPixel rejects outside coordinates.
 			Region region = new Region(Rectangle.Empty);
 			Bitmap bitmap = new Bitmap(pathName);
-			int right = rettinuso.Right;
-			for (int i = rettinuso.X; i < right; i++)
+			for (int i = rettinuso.X; i < rettinuso.Right; i++)
 			{
-				int bottom = rettinuso.Bottom;
-				for (int j = rettinuso.Y; j < bottom; j++)
+				for (int j = rettinuso.Y; j < rettinuso.Bottom; j++)
 				{
-					if ((int)bitmap.GetPixel(i, j).A == 0)
+					if (bitmap.GetPixel(i, j).A == 0)
 					{
 						region.Union(new Rectangle(i, j, 1, 1));
 					}
@@ -463,10 +455,9 @@ namespace EyeRoller
 				MessageBox.Show(Tr.GetString("CantSimplify"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			int num = array.Length - 1;
 			// Joins consecutive points only: n points give n-1 segments, and the last point is not
 			// linked back to the first.
-			for (int k = 0; k <= num - 1; k++)
+			for (int k = 0; k < array.Length - 1; k++)
 			{
 				pathinuso.AddLine(array[k], array[k + 1]);
 			}
