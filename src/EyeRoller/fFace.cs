@@ -641,11 +641,7 @@ namespace EyeRoller
 		/// </summary>
 		private static Rectangle ConvertRectString2Rect(string rettangoloStringa)
 		{
-			char[] string_separator;
-			string_separator = new char[1];
-			string_separator[0] = ';';
-
-			string[] temp = rettangoloStringa.Split(string_separator);
+			string[] temp = rettangoloStringa.Split(';');
 
 			if (temp.Length != 4)
 				return Rectangle.Empty;
